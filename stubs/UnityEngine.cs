@@ -1,0 +1,98 @@
+// Stand-in for the Unity engine: a plain object model with only the members that the mod, the
+// example and the tests call. There are no frames, so Destroy takes effect at once, and
+// SendMessage is how the example and the tests play the engine's part of waking a component.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+
+namespace UnityEngine;
+
+/// <summary>
+/// The base of everything the engine holds. A missing object converts to false.
+/// </summary>
+public class Object
+{
+    public string name { get; set; }
+
+    public static implicit operator bool(Object exists) => exists is not null;
+
+    /// <summary>
+    /// Takes a component off its GameObject.
+    /// </summary>
+    public static void Destroy(Object obj)
+    {
+        if (obj is Component component) component.gameObject._components.Remove(component);
+    }
+}
+
+public class GameObject : Object
+{
+    internal readonly List<Component> _components = [];
+
+    public GameObject(string name) => this.name = name;
+
+    public T GetComponent<T>() where T : Component => _components.Find(c => c is T) as T;
+
+    public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+
+    public Component AddComponent(Type type)
+    {
+        var component = (Component)Activator.CreateInstance(type);
+        component.gameObject = this;
+        _components.Add(component);
+        return component;
+    }
+
+    /// <summary>
+    /// Calls the method of that name, public or not, on every component that has one.
+    /// </summary>
+    public void SendMessage(string methodName)
+    {
+        foreach (var component in _components.ToArray())
+        {
+            component.GetType()
+                .GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes)
+                ?.Invoke(component, null);
+        }
+    }
+}
+
+public class Component : Object
+{
+    public GameObject gameObject { get; internal set; }
+}
+
+public class MonoBehaviour : Component;
+
+/// <summary>
+/// A loaded bundle of prefabs. The placeholder bundle is text: one prefab a line, its name first,
+/// then the type names of the game components it carries; a line that starts with # is a comment.
+/// </summary>
+public class AssetBundle
+{
+    private readonly Dictionary<string, Object> _assets = [];
+
+    public static AssetBundle LoadFromStream(Stream stream)
+    {
+        AssetBundle bundle = new();
+        using StreamReader reader = new(stream);
+        while (reader.ReadLine() is { } line)
+        {
+            var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0 || words[0].StartsWith('#')) continue;
+            GameObject prefab = new(words[0]);
+            foreach (var component in words[1..])
+            {
+                prefab.AddComponent(typeof(AssetBundle).Assembly.GetType(component, true));
+            }
+            bundle._assets[prefab.name] = prefab;
+        }
+        return bundle;
+    }
+
+    /// <summary>
+    /// Returns the same asset on every call, or null when the bundle lacks it.
+    /// </summary>
+    public T LoadAsset<T>(string name) where T : Object => _assets.GetValueOrDefault(name) as T;
+}
