@@ -18,6 +18,24 @@ public class Object
     public static implicit operator bool(Object exists) => exists is not null;
 
     /// <summary>
+    /// Copies a GameObject and its components into the scene at that place.
+    /// </summary>
+    public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
+    {
+        GameObject clone = new($"{original.name}(Clone)");
+        clone.transform.position = position;
+        clone.transform.rotation = rotation;
+        foreach (var component in original._components)
+        {
+            var copy = (Component)component.MemberwiseClone();
+            copy.gameObject = clone;
+            clone._components.Add(copy);
+        }
+        GameObject._scene.Add(clone);
+        return clone;
+    }
+
+    /// <summary>
     /// Takes a component off its GameObject.
     /// </summary>
     public static void Destroy(Object obj)
@@ -28,9 +46,17 @@ public class Object
 
 public class GameObject : Object
 {
+    /// <summary>
+    /// The objects instantiated into the scene; prefabs and objects made with new stay outside it.
+    /// </summary>
+    internal static readonly List<GameObject> _scene = [];
     internal readonly List<Component> _components = [];
 
     public GameObject(string name) => this.name = name;
+
+    public Transform transform { get; } = new();
+
+    public static GameObject Find(string name) => _scene.Find(gameObject => gameObject.name == name);
 
     public T GetComponent<T>() where T : Component => _components.Find(c => c is T) as T;
 
@@ -61,7 +87,27 @@ public class GameObject : Object
 public class Component : Object
 {
     public GameObject gameObject { get; internal set; }
+
+    public Transform transform => gameObject.transform;
 }
+
+public class Transform
+{
+    public Vector3 position { get; set; }
+    public Quaternion rotation { get; set; }
+}
+
+public struct Vector3(float x, float y, float z)
+{
+    public float x = x, y = y, z = z;
+
+    public static float Distance(Vector3 a, Vector3 b) => MathF.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y) + (a.z - b.z) * (a.z - b.z));
+}
+
+/// <summary>
+/// A rotation, only handed on: nothing here turns anything.
+/// </summary>
+public struct Quaternion;
 
 public class MonoBehaviour : Component;
 

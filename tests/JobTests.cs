@@ -107,4 +107,28 @@ public class JobTests
         Assert.False(trapDoor.m_checkGuardStone);
         Assert.Empty(trapDoor.m_openEffects.m_effectPrefabs);
     }
+
+    [Fact]
+    public void TrapDoor_OpensAndClosesWithItsSoundsButNotInsideAWard()
+    {
+        Scene("Coal", "Resin", "vfx_Firework_Rocket").gameObject.SendMessage("Awake");
+        Vector3 spot = new(50, 0, 0);
+        var trapDoor = Object.Instantiate(Prefab("BFP_TrapDoor"), spot, default).GetComponent<TrapDoor>();
+        Humanoid player = new GameObject("Player").AddComponent<Humanoid>();
+        GameObject ward = new("guard_stone");
+        ward.transform.position = spot;
+        ward.AddComponent<PrivateArea>().m_radius = 10;
+        ward.SendMessage("Awake");
+
+        Assert.False(trapDoor.Interact(player, false, false));
+        Assert.Null(GameObject.Find("bfp_sfx_door_open(Clone)"));
+
+        ward.transform.position = new(500, 0, 0);
+        Assert.True(trapDoor.Interact(player, false, false));
+        Assert.Equal(spot, GameObject.Find("bfp_sfx_door_open(Clone)").transform.position);
+        Assert.Null(GameObject.Find("bfp_sfx_door_close(Clone)"));
+
+        Assert.True(trapDoor.Interact(player, false, false));
+        Assert.NotNull(GameObject.Find("bfp_sfx_door_close(Clone)"));
+    }
 }
