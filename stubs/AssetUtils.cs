@@ -35,11 +35,13 @@ public static class PiecePrefabManager
 
     public static GameObject RegisterPrefab(this AssetBundle assets, string prefabName)
     {
-        var prefab = assets.LoadAsset<GameObject>(prefabName)
-            ?? throw new ArgumentException($"The asset bundle has no prefab {prefabName}");
+        var prefab = LoadPrefab(assets, prefabName);
         RegisteredPrefabs.Add(prefab);
         return prefab;
     }
+
+    internal static GameObject LoadPrefab(AssetBundle assets, string prefabName) =>
+        assets.LoadAsset<GameObject>(prefabName) ?? throw new ArgumentException($"The asset bundle has no prefab {prefabName}");
 }
 
 public class BuildPiece
@@ -54,8 +56,7 @@ public class BuildPiece
 
     public BuildPiece(AssetBundle bundle, string prefabName)
     {
-        Prefab = bundle.LoadAsset<GameObject>(prefabName)
-            ?? throw new ArgumentException($"The asset bundle has no prefab {prefabName}");
+        Prefab = PiecePrefabManager.LoadPrefab(bundle, prefabName);
         RegisteredPieces.Add(this);
     }
 }

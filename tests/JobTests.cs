@@ -21,7 +21,7 @@ public class JobTests
         new GameObject("BepInEx_Manager").AddComponent<FineWoodBuildPiecesPlugin>().gameObject.SendMessage("Awake");
     }
 
-    private static GameObject Prefab(string name) => BuildPiece.RegisteredPieces.Single(p => p.Prefab.name == name).Prefab;
+    private static BuildPiece Piece(string name) => BuildPiece.RegisteredPieces.Single(p => p.Prefab.name == name);
 
     /// <summary>
     /// The game's scene holding these vanilla prefabs, not yet awake.
@@ -45,10 +45,10 @@ public class JobTests
         Assert.Equal(21, PiecePrefabManager.RegisteredPrefabs.Count);
         Assert.All(BuildPiece.RegisteredPieces, p => Assert.Equal(CraftingTable.Workbench, p.Crafting.Station));
 
-        var gate = BuildPiece.RegisteredPieces.Single(p => p.Prefab.name == "BFP_FenceGate");
+        var gate = Piece("BFP_FenceGate");
         Assert.Equal("FineWoodFence", gate.Category.Tab);
         Assert.Equal([new("FineWood", 14, true), new Requirement("BronzeNails", 8, true)], gate.RequiredItems.Requirements);
-        var roof = BuildPiece.RegisteredPieces.Single(p => p.Prefab.name == "BFP_FineWoodRoof26");
+        var roof = Piece("BFP_FineWoodRoof26");
         Assert.Equal("FineWoodPieces", roof.Category.Tab);
         Assert.Equal([new("FineWood", 2, true), new Requirement("BFP_Straw", 8, true)], roof.RequiredItems.Requirements);
         Assert.Equal(["BFP_FineWoodDragon", "BFP_FineWoodRaven", "BFP_FineWoodWolf", "BFP_StoneLightPost"],
@@ -58,7 +58,7 @@ public class JobTests
             BuildPiece.RegisteredPieces.Where(p => !ShaderReplacer.ReplacedPrefabs.Contains(p.Prefab)).Select(p => p.Prefab.name));
         Assert.Contains(SetupPrefabs._straw, ShaderReplacer.ReplacedPrefabs);
 
-        var trapDoor = Prefab("BFP_TrapDoor");
+        var trapDoor = Piece("BFP_TrapDoor").Prefab;
         Assert.Null(trapDoor.GetComponent<Door>());
         Assert.NotNull(trapDoor.GetComponent<TrapDoor>());
         Assert.Equal("bfp_sfx_door_open", SetupPrefabs._sfxOpen.name);
@@ -73,14 +73,14 @@ public class JobTests
         scene.gameObject.SendMessage("Awake");
         scene.gameObject.SendMessage("Awake");
 
-        var lightPost = Prefab("BFP_StoneLightPost").GetComponent<Fireplace>();
+        var lightPost = Piece("BFP_StoneLightPost").Prefab.GetComponent<Fireplace>();
         Assert.Same(scene.GetPrefab("Coal").GetComponent<ItemDrop>(), lightPost.m_fuelItem);
         var firework = Assert.Single(lightPost.m_fireworkItemList);
         Assert.Same(scene.GetPrefab("Resin").GetComponent<ItemDrop>(), firework.m_fireworkItem);
         Assert.Equal(1, firework.m_fireworkItemCount);
         Assert.Same(scene.GetPrefab("vfx_Firework_Rocket"), Assert.Single(firework.m_fireworksEffects.m_effectPrefabs).m_prefab);
 
-        var trapDoor = Prefab("BFP_TrapDoor").GetComponent<TrapDoor>();
+        var trapDoor = Piece("BFP_TrapDoor").Prefab.GetComponent<TrapDoor>();
         Assert.Equal("$bfp_trapdoor", trapDoor.m_name);
         Assert.True(trapDoor.m_checkGuardStone);
         var open = Assert.Single(trapDoor.m_openEffects.m_effectPrefabs);
@@ -93,8 +93,8 @@ public class JobTests
     [Fact]
     public void SceneSetup_LeavesPrefabsUntouchedWhileTheSceneIsNotAwake()
     {
-        var lightPost = Prefab("BFP_StoneLightPost").GetComponent<Fireplace>();
-        var trapDoor = Prefab("BFP_TrapDoor").GetComponent<TrapDoor>();
+        var lightPost = Piece("BFP_StoneLightPost").Prefab.GetComponent<Fireplace>();
+        var trapDoor = Piece("BFP_TrapDoor").Prefab.GetComponent<TrapDoor>();
 
         // A scene that holds its prefabs but has not woken, then one that woke without them.
         SetupPrefabs.SetupLightPost(Scene("Coal", "Resin", "vfx_Firework_Rocket"));
@@ -113,7 +113,7 @@ public class JobTests
     {
         Scene("Coal", "Resin", "vfx_Firework_Rocket").gameObject.SendMessage("Awake");
         Vector3 spot = new(50, 0, 0);
-        var trapDoor = Object.Instantiate(Prefab("BFP_TrapDoor"), spot, default).GetComponent<TrapDoor>();
+        var trapDoor = Object.Instantiate(Piece("BFP_TrapDoor").Prefab, spot, default).GetComponent<TrapDoor>();
         Humanoid player = new GameObject("Player").AddComponent<Humanoid>();
         GameObject ward = new("guard_stone");
         ward.transform.position = spot;
