@@ -854,10 +854,10 @@ public static class SetupPrefabs
         // TrapDoor.
         if (!TrapDoor.Prefab.GetComponent<global::TrapDoor>())
         {
-            // Object.Destroy is deferred until the end of the frame, so for the rest of this frame
-            // the prefab still carries the Door alongside the new TrapDoor. Any code that reads
-            // Door from this prefab in the same frame will still find it.
-            Object.Destroy(TrapDoor.Prefab.GetComponent<Door>());
+            // The prefab is an asset loaded from the bundle, which Object.Destroy refuses to touch,
+            // so the Door is taken off at once with DestroyImmediate and allowDestroyingAssets.
+            // Nothing can find it beside the new TrapDoor afterwards.
+            Object.DestroyImmediate(TrapDoor.Prefab.GetComponent<Door>(), true);
             // The global:: qualifier is needed because the local variable and this class's static
             // method are both named TrapDoor. Without it, the name resolves to one of those
             // instead of the component type.

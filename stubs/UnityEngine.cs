@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: a plain object model with only the members that the mod, the
-// example and the tests call. There are no frames, so Destroy takes effect at once, and
-// SendMessage is how the example and the tests play the engine's part of waking a component.
+// example and the tests call. There are no frames; SendMessage is how the example and the tests
+// play the engine's part of waking a component.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -36,11 +36,14 @@ public class Object
     }
 
     /// <summary>
-    /// Takes a component off its GameObject.
+    /// Takes a component off its GameObject at once. As in the engine, one on an asset loaded from
+    /// a bundle stays, with an error, unless allowDestroyingAssets is set.
     /// </summary>
-    public static void Destroy(Object obj)
+    public static void DestroyImmediate(Object obj, bool allowDestroyingAssets = false)
     {
-        if (obj is Component component) component.gameObject._components.Remove(component);
+        if (obj is not Component component) return;
+        if (component.gameObject._isAsset && !allowDestroyingAssets) Console.Error.WriteLine($"Destroying asset {component.gameObject.name} refused");
+        else component.gameObject._components.Remove(component);
     }
 }
 
@@ -51,6 +54,7 @@ public class GameObject : Object
     /// </summary>
     internal static readonly List<GameObject> _scene = [];
     internal readonly List<Component> _components = [];
+    internal bool _isAsset;
 
     public GameObject(string name) => this.name = name;
 
@@ -127,7 +131,7 @@ public class AssetBundle
         {
             var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0 || words[0].StartsWith('#')) continue;
-            GameObject prefab = new(words[0]);
+            GameObject prefab = new(words[0]) { _isAsset = true };
             foreach (var component in words[1..])
             {
                 prefab.AddComponent(typeof(AssetBundle).Assembly.GetType(component, true));
