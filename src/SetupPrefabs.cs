@@ -649,20 +649,19 @@ public static class SetupPrefabs
         };
         ShaderReplacer.Replace(StepLadder2.Prefab);
 
-        // The light post is built from stone, even though its variable is named FineWood. Its fuel
-        // settings are added later by SetupLightPost.
-        BuildPiece FineWoodLightPost = new BuildPiece(_finewoodBundle, "BFP_StoneLightPost");
-        FineWoodLightPost.Crafting.Set(CraftingTable.Workbench);
-        FineWoodLightPost.Category.Set(BuildPieceCategory.Misc);
-        FineWoodLightPost.RequiredItems.Add("Stone", 20, true);
-        FineWoodLightPost.RequiredItems.Add("Coal", 6, true);
-        FineWoodLightPost.RequiredItems.Add("Resin", 10, true);
-        FineWoodLightPost.SpecialProperties = new SpecialProperties()
+        // The light post is built from stone. Its fuel settings are added later by SetupLightPost.
+        BuildPiece StoneLightPost = new BuildPiece(_finewoodBundle, "BFP_StoneLightPost");
+        StoneLightPost.Crafting.Set(CraftingTable.Workbench);
+        StoneLightPost.Category.Set(BuildPieceCategory.Misc);
+        StoneLightPost.RequiredItems.Add("Stone", 20, true);
+        StoneLightPost.RequiredItems.Add("Coal", 6, true);
+        StoneLightPost.RequiredItems.Add("Resin", 10, true);
+        StoneLightPost.SpecialProperties = new SpecialProperties()
         {
             AdminOnly = false,
             NoConfig = false
         };
-        ShaderReplacer.Replace(FineWoodLightPost.Prefab);
+        ShaderReplacer.Replace(StoneLightPost.Prefab);
 
         BuildPiece FineWoodRoof26Stone = new BuildPiece(_finewoodBundle, "BFP_StoneRoof26");
         FineWoodRoof26Stone.Crafting.Set(CraftingTable.Workbench);
