@@ -115,49 +115,49 @@ public static class SetupPrefabs
         };
         ShaderReplacer.Replace(Pilar4.Prefab);
 
-        BuildPiece Tile1_6 = new(_finewoodBundle, "BFP_FenceTile1");
-        Tile1_6.Crafting.Set(CraftingTable.Workbench);
-        Tile1_6.Category.Set(_fence);
-        Tile1_6.RequiredItems.Add("FineWood", 4, true);
-        Tile1_6.SpecialProperties = new SpecialProperties()
+        BuildPiece Tile1 = new(_finewoodBundle, "BFP_FenceTile1");
+        Tile1.Crafting.Set(CraftingTable.Workbench);
+        Tile1.Category.Set(_fence);
+        Tile1.RequiredItems.Add("FineWood", 4, true);
+        Tile1.SpecialProperties = new SpecialProperties()
         {
             AdminOnly = false,
             NoConfig = false
         };
-        ShaderReplacer.Replace(Tile1_6.Prefab);
+        ShaderReplacer.Replace(Tile1.Prefab);
 
-        BuildPiece Tile2_4 = new(_finewoodBundle, "BFP_FenceTile2");
-        Tile2_4.Crafting.Set(CraftingTable.Workbench);
-        Tile2_4.Category.Set(_fence);
-        Tile2_4.RequiredItems.Add("FineWood", 4, true);
-        Tile2_4.SpecialProperties = new SpecialProperties()
+        BuildPiece Tile2 = new(_finewoodBundle, "BFP_FenceTile2");
+        Tile2.Crafting.Set(CraftingTable.Workbench);
+        Tile2.Category.Set(_fence);
+        Tile2.RequiredItems.Add("FineWood", 4, true);
+        Tile2.SpecialProperties = new SpecialProperties()
         {
             AdminOnly = false,
             NoConfig = false
         };
-        ShaderReplacer.Replace(Tile2_4.Prefab);
+        ShaderReplacer.Replace(Tile2.Prefab);
 
-        BuildPiece Tile3_4 = new(_finewoodBundle, "BFP_FenceTile3");
-        Tile3_4.Crafting.Set(CraftingTable.Workbench);
-        Tile3_4.Category.Set(_fence);
-        Tile3_4.RequiredItems.Add("FineWood", 4, true);
-        Tile3_4.SpecialProperties = new SpecialProperties()
+        BuildPiece Tile3 = new(_finewoodBundle, "BFP_FenceTile3");
+        Tile3.Crafting.Set(CraftingTable.Workbench);
+        Tile3.Category.Set(_fence);
+        Tile3.RequiredItems.Add("FineWood", 4, true);
+        Tile3.SpecialProperties = new SpecialProperties()
         {
             AdminOnly = false,
             NoConfig = false
         };
-        ShaderReplacer.Replace(Tile3_4.Prefab);
+        ShaderReplacer.Replace(Tile3.Prefab);
 
-        BuildPiece Tile4_4 = new(_finewoodBundle, "BFP_FenceTile4");
-        Tile4_4.Crafting.Set(CraftingTable.Workbench);
-        Tile4_4.Category.Set(_fence);
-        Tile4_4.RequiredItems.Add("FineWood", 4, true);
-        Tile4_4.SpecialProperties = new SpecialProperties()
+        BuildPiece Tile4 = new(_finewoodBundle, "BFP_FenceTile4");
+        Tile4.Crafting.Set(CraftingTable.Workbench);
+        Tile4.Category.Set(_fence);
+        Tile4.RequiredItems.Add("FineWood", 4, true);
+        Tile4.SpecialProperties = new SpecialProperties()
         {
             AdminOnly = false,
             NoConfig = false
         };
-        ShaderReplacer.Replace(Tile4_4.Prefab);
+        ShaderReplacer.Replace(Tile4.Prefab);
     }
 
     /// <summary>
